@@ -1565,8 +1565,8 @@ public class GameGUI : MonoBehaviour
         endofgameeffect.transform.active = true;
         hideAllPuzzleTiles();
         destroyAllTiles();
-        // Stars are drawn at random from 1 to 3. The star point thresholds are not used here.
-        starsWon = UnityEngine.Random.Range(1, 4);
+        starsWon = totalPoints >= star3Points ? 3 : totalPoints >= star2Points ? 2 : totalPoints >= star1Points ? 1 : 0;
         showWin = true;
+        gameFinished = true;
     }
 }

@@ -115,6 +115,35 @@ public class JobTests
         Assert.Equal(0, GameGUI.gameGui.joystickSingle.doubleClickTimer);
     }
 
+    /// <summary>
+    /// 24 words found at the full 9000 score 216000 (3 stars); at 3000 each exactly star1Points,
+    /// 72000 (1 star); timed out, nothing (0 stars).
+    /// </summary>
+    [Theory]
+    [InlineData(0, 3)]
+    [InlineData(60, 1)]
+    [InlineData(90, 0)]
+    public void findingAll24WordsWinsWithTheStarsTheScoreEarns(float secondsAWord, int stars)
+    {
+        LevelHost.load(3, 0);
+        foreach (int[] word in wordTiles())
+        {
+            MonoBehaviour.passTime(secondsAWord);
+            LevelHost.click(word[0]);
+            LevelHost.click(word[^1]);
+        }
+        MonoBehaviour.passTime(1);
+        LevelHost.frame();
+
+        Assert.True(GameGUI.showWin);
+        Assert.True(GameGUI.gameFinished);
+        Assert.Equal(stars, GameGUI.starsWon);
+        Assert.NotNull(GameObject.Find("endOfGameEffect"));
+        Assert.DoesNotContain(GameObject.scene, go => go.name.StartsWith("cube_") || int.TryParse(go.name, out _));
+        Assert.Equal(string.Empty, GameGUI.gameGui.spriteText.text);
+        Assert.Empty(GUI.drawn);
+    }
+
     [Fact]
     public void theTimerAndScoreMoveWhenTheScreenWidthChanges()
     {

@@ -61,6 +61,8 @@ public class LevelHost
         gameGui.joystickSingle = joystick;
         gameGui.centroCamera = camera;
         gameGui.guiskin = new GUISkin { name = "GameSkin" };
+        // After GameGUI, so that a pause asked for in GameGUI.Update takes hold in the same frame.
+        new GameObject("PauseMenu").AddComponent<PauseMenu>();
 
         sendToAll("Awake");
         sendToAll("Start");

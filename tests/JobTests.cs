@@ -145,6 +145,38 @@ public class JobTests
     }
 
     [Fact]
+    public void pausingFreezesTheGameResumePlaysOnAndEscapeWhilePausedLeaves()
+    {
+        LevelHost.load(2, 0);
+        SpriteText timer = GameGUI.gameGui.spriteText;
+
+        Input.keysUp.Add(KeyCode.Escape);
+        LevelHost.frame();
+        MonoBehaviour.passTime(1);
+        LevelHost.frame();
+        Assert.True(GameGUI.gamePaused);
+        Assert.Equal("9000", timer.text);
+        Assert.Null(GameObject.Find("GuiMenu"));
+        Assert.Empty(drawn("wordstring"));
+
+        GUI.pressed = "Resume";
+        LevelHost.frame();
+        MonoBehaviour.passTime(1);
+        LevelHost.frame();
+        Assert.False(GameGUI.gamePaused);
+        Assert.Equal("8900", timer.text);
+        Assert.NotNull(GameObject.Find("GuiMenu"));
+        Assert.Equal(24, drawn("wordstring").Count);
+
+        LevelHost.sendToAll("OnApplicationPause", true);
+        LevelHost.frame();
+        Assert.True(GameGUI.gamePaused);
+        Input.keysUp.Add(KeyCode.Escape);
+        LevelHost.frame();
+        Assert.Equal("ChooseLevel3", Application.loadedLevelName);
+    }
+
+    [Fact]
     public void theTimerAndScoreMoveWhenTheScreenWidthChanges()
     {
         LevelHost.load(0, 0);

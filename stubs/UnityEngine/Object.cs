@@ -142,14 +142,11 @@ namespace UnityEngine
 
         static List<Repeat> repeats = new List<Repeat>();
 
-        /// <summary>
-        /// Game time in seconds, moved on by the host.
-        /// </summary>
-        public static double time = 0;
+        static double now = 0;
 
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
-            repeats.Add(new Repeat { behaviour = this, methodName = methodName, next = MonoBehaviour.time + time, rate = repeatRate });
+            repeats.Add(new Repeat { behaviour = this, methodName = methodName, next = now + time, rate = repeatRate });
         }
 
         /// <summary>
@@ -158,12 +155,12 @@ namespace UnityEngine
         /// </summary>
         public static void passTime(float seconds)
         {
-            time += seconds;
+            now += seconds;
             repeats.RemoveAll(r => !GameObject.scene.Contains(r.behaviour.gameObject));
             foreach (Repeat repeat in repeats.ToArray())
             {
                 var method = repeat.behaviour.GetType().GetMethod(repeat.methodName);
-                for (; repeat.next <= time; repeat.next += repeat.rate)
+                for (; repeat.next <= now; repeat.next += repeat.rate)
                 {
                     method.Invoke(repeat.behaviour, null);
                 }

@@ -136,8 +136,8 @@ public class LevelHost
                     for (int column = 0; column < 7; column++)
                     {
                         TileLook tile = look(face * 49 + row * 7 + column);
-                        string cell = tile == null ? " . " : tile.colour == "green" ? "( )" : tile.colour == "blue" ? "[ ]" : "   ";
-                        line += tile == null ? cell : cell.Substring(0, 1) + tile.letter + cell.Substring(2);
+                        line += tile == null ? " . " : tile.colour == "green" ? "(" + tile.letter + ")"
+                            : tile.colour == "blue" ? "[" + tile.letter + "]" : " " + tile.letter + " ";
                     }
                     line += "  ";
                 }

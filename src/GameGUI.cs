@@ -229,7 +229,7 @@ public class GameGUI : MonoBehaviour
 
         for (int i = 0; i < totaltiles; i++)
         {
-            GameObject go = (GameObject)arrayTiles[i];
+            GameObject go = arrayTiles[i];
             vct3active = go.transform.position;
             qrnCopy = go.transform.rotation;
             vct3active.x *= 1.22f;
@@ -237,7 +237,7 @@ public class GameGUI : MonoBehaviour
             vct3active.z *= 1.22f;
             // arrayNormalTiles holds the first 26 front-face scene tiles in order, so letter index
             // 0..25 selects the matching template.
-            GameObject nextTile = (GameObject)(GameObject)GameObject.Instantiate(arrayNormalTiles[arrayTileLetters[i]], vct3active, qrnCopy);
+            GameObject nextTile = (GameObject)GameObject.Instantiate(arrayNormalTiles[arrayTileLetters[i]], vct3active, qrnCopy);
             nextTile.name = string.Empty + i;
             nextTile.AddComponent<LetterTileScript>();
             arrayTilesInPuzzle[i] = nextTile;
@@ -435,7 +435,7 @@ public class GameGUI : MonoBehaviour
         // relies on the first 26 front tiles being a through z in order.
         for (int i = 0; i < totalalphabettiles; i++)
         {
-            GameObject cubeFG = (GameObject)arrayTiles[i];
+            GameObject cubeFG = arrayTiles[i];
             arrayNormalTiles[i] = cubeFG;
         }
 
@@ -541,7 +541,7 @@ public class GameGUI : MonoBehaviour
         // The green templates come from the RIGHT face, starting at its flat index 98 (2 * 49).
         for (int i = 98; i < 98 + totalalphabettiles; i++)
         {
-            GameObject cubeFG = (GameObject)arrayTiles[i];
+            GameObject cubeFG = arrayTiles[i];
             arrayGreenTiles[i - 98] = cubeFG;
         }
 
@@ -696,7 +696,7 @@ public class GameGUI : MonoBehaviour
         // The blue templates come from the BACK face, starting at its flat index 245 (5 * 49).
         for (int i = 245; i < 245 + totalalphabettiles; i++)
         {
-            GameObject cubeFG = (GameObject)arrayTiles[i];
+            GameObject cubeFG = arrayTiles[i];
             arrayBlueTiles[i - 245] = cubeFG;
         }
 
@@ -726,7 +726,7 @@ public class GameGUI : MonoBehaviour
     {
         for (int i = 0; i < totaltiles; i++)
         {
-            GameObject cubeFG = (GameObject)arrayTiles[i];
+            GameObject cubeFG = arrayTiles[i];
             cubeFG.SetActive(false);
         }
     }
@@ -734,7 +734,7 @@ public class GameGUI : MonoBehaviour
     {
         for (int i = 0; i < totaltiles; i++)
         {
-            GameObject cubeFG = (GameObject)arrayTiles[i];
+            GameObject cubeFG = arrayTiles[i];
             arrayTilesInPuzzle[i] = cubeFG;
         }
         puzzletiles = totaltiles;
@@ -746,7 +746,7 @@ public class GameGUI : MonoBehaviour
     {
         for (int i = 0; i < puzzletiles; i++)
         {
-            if (go.Equals((GameObject)arrayTilesInPuzzle[i]))
+            if (go.Equals(arrayTilesInPuzzle[i]))
             {
                 return true;
             }
@@ -757,7 +757,7 @@ public class GameGUI : MonoBehaviour
     {
         for (int i = 0; i < puzzletiles; i++)
         {
-            GameObject cubeFG = (GameObject)arrayTilesInPuzzle[i];
+            GameObject cubeFG = arrayTilesInPuzzle[i];
             cubeFG.SetActive(false);
         }
     }
@@ -765,7 +765,7 @@ public class GameGUI : MonoBehaviour
     {
         for (int i = 0; i < puzzletiles; i++)
         {
-            GameObject cubeFG = (GameObject)arrayTilesInPuzzle[i];
+            GameObject cubeFG = arrayTilesInPuzzle[i];
             cubeFG.SetActive(true);
         }
     }
@@ -1418,13 +1418,13 @@ public class GameGUI : MonoBehaviour
     {
         Vector3 vct3active;
         Quaternion qrnCopy;
-        GameObject go = (GameObject)arrayTilesInPuzzle[letterPos];
+        GameObject go = arrayTilesInPuzzle[letterPos];
         vct3active = go.transform.position;
         qrnCopy = go.transform.rotation;
         go.SetActive(false);
         GameObject.Destroy(go);
 
-        GameObject nextTile = (GameObject)(GameObject)GameObject.Instantiate(arrayGreenTiles[arrayTileLetters[letterPos]], vct3active, qrnCopy);
+        GameObject nextTile = (GameObject)GameObject.Instantiate(arrayGreenTiles[arrayTileLetters[letterPos]], vct3active, qrnCopy);
         nextTile.name = string.Empty + letterPos;
         nextTile.AddComponent<LetterTileScript>();
         nextTile.SetActive(true);
@@ -1437,7 +1437,7 @@ public class GameGUI : MonoBehaviour
     {
         Vector3 vct3active;
         Quaternion qrnCopy;
-        GameObject go = (GameObject)arrayTilesInPuzzle[letterPos];
+        GameObject go = arrayTilesInPuzzle[letterPos];
         vct3active = go.transform.position;
         qrnCopy = go.transform.rotation;
         go.SetActive(false);
@@ -1447,11 +1447,11 @@ public class GameGUI : MonoBehaviour
         // found words stay highlighted.
         if (!arrayTilesFound[letterPos])
         {
-            nextTile = (GameObject)(GameObject)GameObject.Instantiate(arrayNormalTiles[arrayTileLetters[letterPos]], vct3active, qrnCopy);
+            nextTile = (GameObject)GameObject.Instantiate(arrayNormalTiles[arrayTileLetters[letterPos]], vct3active, qrnCopy);
         }
         else
         {
-            nextTile = (GameObject)(GameObject)GameObject.Instantiate(arrayBlueTiles[arrayTileLetters[letterPos]], vct3active, qrnCopy);
+            nextTile = (GameObject)GameObject.Instantiate(arrayBlueTiles[arrayTileLetters[letterPos]], vct3active, qrnCopy);
         }
         nextTile.name = string.Empty + letterPos;
         nextTile.AddComponent<LetterTileScript>();
@@ -1502,17 +1502,17 @@ public class GameGUI : MonoBehaviour
 
                         Vector3 vct3active;
                         Quaternion qrnCopy;
-                        GameObject go = (GameObject)arrayTilesInPuzzle[arrayIndex];
+                        GameObject go = arrayTilesInPuzzle[arrayIndex];
                         vct3active = go.transform.position;
                         qrnCopy = go.transform.rotation;
-                        GameObject foundObj = (GameObject)(GameObject)GameObject.Instantiate(foundeffect, vct3active, qrnCopy);
+                        GameObject foundObj = (GameObject)GameObject.Instantiate(foundeffect, vct3active, qrnCopy);
                         foundObj.SetActive(true);
                         arrayLastSelectedWordSpecialEffects.Add(foundObj);
 
                         go.SetActive(false);
                         GameObject.Destroy(go);
 
-                        GameObject nextTile = (GameObject)(GameObject)GameObject.Instantiate(arrayBlueTiles[arrayTileLetters[arrayIndex]], vct3active, qrnCopy);
+                        GameObject nextTile = (GameObject)GameObject.Instantiate(arrayBlueTiles[arrayTileLetters[arrayIndex]], vct3active, qrnCopy);
                         nextTile.name = string.Empty + arrayIndex;
                         nextTile.AddComponent<LetterTileScript>();
                         nextTile.SetActive(true);
@@ -1541,9 +1541,9 @@ public class GameGUI : MonoBehaviour
         for (int i = 0; i < puzzletiles; i++)
         {
             GameObject go;
-            go = (GameObject)arrayTilesInPuzzle[i];
+            go = arrayTilesInPuzzle[i];
             GameObject.Destroy(go);
-            go = (GameObject)arrayTiles[i];
+            go = arrayTiles[i];
             GameObject.Destroy(go);
         }
     }

@@ -224,14 +224,11 @@ public class GameGUI : MonoBehaviour
     /// </summary>
     public void createPuzzleFromLetterArray()
     {
-        Vector3 vct3active;
-        Quaternion qrnCopy;
-
         for (int i = 0; i < totaltiles; i++)
         {
             GameObject go = arrayTiles[i];
-            vct3active = go.transform.position;
-            qrnCopy = go.transform.rotation;
+            Vector3 vct3active = go.transform.position;
+            Quaternion qrnCopy = go.transform.rotation;
             vct3active.x *= 1.22f;
             vct3active.y *= 1.22f;
             vct3active.z *= 1.22f;
@@ -435,8 +432,7 @@ public class GameGUI : MonoBehaviour
         // relies on the first 26 front tiles being a through z in order.
         for (int i = 0; i < totalalphabettiles; i++)
         {
-            GameObject cubeFG = arrayTiles[i];
-            arrayNormalTiles[i] = cubeFG;
+            arrayNormalTiles[i] = arrayTiles[i];
         }
 
         arrayTiles[28] = GameObject.Find("cube_F_4_0_a");
@@ -541,8 +537,7 @@ public class GameGUI : MonoBehaviour
         // The green templates come from the RIGHT face, starting at its flat index 98 (2 * 49).
         for (int i = 98; i < 98 + totalalphabettiles; i++)
         {
-            GameObject cubeFG = arrayTiles[i];
-            arrayGreenTiles[i - 98] = cubeFG;
+            arrayGreenTiles[i - 98] = arrayTiles[i];
         }
 
         arrayTiles[126] = GameObject.Find("cube_R_4_0_a");
@@ -696,8 +691,7 @@ public class GameGUI : MonoBehaviour
         // The blue templates come from the BACK face, starting at its flat index 245 (5 * 49).
         for (int i = 245; i < 245 + totalalphabettiles; i++)
         {
-            GameObject cubeFG = arrayTiles[i];
-            arrayBlueTiles[i - 245] = cubeFG;
+            arrayBlueTiles[i - 245] = arrayTiles[i];
         }
 
         arrayTiles[273] = GameObject.Find("cube_B_4_0_a");
@@ -726,16 +720,14 @@ public class GameGUI : MonoBehaviour
     {
         for (int i = 0; i < totaltiles; i++)
         {
-            GameObject cubeFG = arrayTiles[i];
-            cubeFG.SetActive(false);
+            arrayTiles[i].SetActive(false);
         }
     }
     public void addAllTilesToPuzzle()
     {
         for (int i = 0; i < totaltiles; i++)
         {
-            GameObject cubeFG = arrayTiles[i];
-            arrayTilesInPuzzle[i] = cubeFG;
+            arrayTilesInPuzzle[i] = arrayTiles[i];
         }
         puzzletiles = totaltiles;
     }
@@ -757,16 +749,14 @@ public class GameGUI : MonoBehaviour
     {
         for (int i = 0; i < puzzletiles; i++)
         {
-            GameObject cubeFG = arrayTilesInPuzzle[i];
-            cubeFG.SetActive(false);
+            arrayTilesInPuzzle[i].SetActive(false);
         }
     }
     public void showAllPuzzleTiles()
     {
         for (int i = 0; i < puzzletiles; i++)
         {
-            GameObject cubeFG = arrayTilesInPuzzle[i];
-            cubeFG.SetActive(true);
+            arrayTilesInPuzzle[i].SetActive(true);
         }
     }
 
@@ -1230,8 +1220,8 @@ public class GameGUI : MonoBehaviour
 
         if (testAtPos(direction, side, row, column, letter))
         {
-            Vector4 vct4active = (Vector4)arrayLastLocations[(arrayLastLocations.Count - 1)];
-            Vector4 vct4next = (Vector4)arrayLastLocations[(arrayLastLocations.Count - 1)];
+            Vector4 vct4active;
+            Vector4 vct4next;
             // Each step continues from the most recently accepted position. testAtPos appends on
             // success, so the list grows by one per letter.
             for (int i = 1; i < wordToPlace.Length; i++)
@@ -1416,11 +1406,9 @@ public class GameGUI : MonoBehaviour
     /// </summary>
     public void selectLetter(int letterPos)
     {
-        Vector3 vct3active;
-        Quaternion qrnCopy;
         GameObject go = arrayTilesInPuzzle[letterPos];
-        vct3active = go.transform.position;
-        qrnCopy = go.transform.rotation;
+        Vector3 vct3active = go.transform.position;
+        Quaternion qrnCopy = go.transform.rotation;
         go.SetActive(false);
         GameObject.Destroy(go);
 
@@ -1435,11 +1423,9 @@ public class GameGUI : MonoBehaviour
 
     public void unselectLetter(int letterPos)
     {
-        Vector3 vct3active;
-        Quaternion qrnCopy;
         GameObject go = arrayTilesInPuzzle[letterPos];
-        vct3active = go.transform.position;
-        qrnCopy = go.transform.rotation;
+        Vector3 vct3active = go.transform.position;
+        Quaternion qrnCopy = go.transform.rotation;
         go.SetActive(false);
         GameObject.Destroy(go);
         GameObject nextTile;
@@ -1493,18 +1479,15 @@ public class GameGUI : MonoBehaviour
 
                     for (int indexWordLetters = 0; indexWordLetters < arrayWordLocations.Count; indexWordLetters++)
                     {
-                        Vector3 vct3;
-                        vct3 = (Vector3)(arrayWordLocations[indexWordLetters]);
+                        Vector3 vct3 = (Vector3)arrayWordLocations[indexWordLetters];
                         int arrayIndex = (int)(vct3.x * 49 + vct3.y * 7 + vct3.z);
                         // Flags the tile so a later unselectLetter restores it as blue rather than
                         // normal.
                         arrayTilesFound[arrayIndex] = true;
 
-                        Vector3 vct3active;
-                        Quaternion qrnCopy;
                         GameObject go = arrayTilesInPuzzle[arrayIndex];
-                        vct3active = go.transform.position;
-                        qrnCopy = go.transform.rotation;
+                        Vector3 vct3active = go.transform.position;
+                        Quaternion qrnCopy = go.transform.rotation;
                         GameObject foundObj = (GameObject)GameObject.Instantiate(foundeffect, vct3active, qrnCopy);
                         foundObj.SetActive(true);
                         arrayLastSelectedWordSpecialEffects.Add(foundObj);
@@ -1540,11 +1523,8 @@ public class GameGUI : MonoBehaviour
 
         for (int i = 0; i < puzzletiles; i++)
         {
-            GameObject go;
-            go = arrayTilesInPuzzle[i];
-            GameObject.Destroy(go);
-            go = arrayTiles[i];
-            GameObject.Destroy(go);
+            GameObject.Destroy(arrayTilesInPuzzle[i]);
+            GameObject.Destroy(arrayTiles[i]);
         }
     }
 

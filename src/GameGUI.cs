@@ -203,7 +203,7 @@ public class GameGUI : MonoBehaviour
     {
         for (int i = 0; i < totaltiles; i++)
         {
-            arrayTileLetters[i] = UnityEngine.Random.Range(0, 26);
+            arrayTileLetters[i] = UnityEngine.Random.Range(0, totalalphabettiles);
             arrayTilesUsed[i] = false;
             arrayTilesFound[i] = false;
         }
@@ -388,7 +388,6 @@ public class GameGUI : MonoBehaviour
         {
             escPaused = true;
         }
-        return;
     }
 
     /// <summary>
@@ -807,10 +806,8 @@ public class GameGUI : MonoBehaviour
     public void applyLetterAtPos(float direction, float side, float row, float column, int letter)
     {
         int arrayIndex = (int)(side * 49 + row * 7 + column);
-        {
-            arrayTilesUsed[arrayIndex] = true;
-            arrayTileLetters[arrayIndex] = letter;
-        }
+        arrayTilesUsed[arrayIndex] = true;
+        arrayTileLetters[arrayIndex] = letter;
     }
     /// <summary>
     /// Steps one tile left across the cube. Leaving the edge of a face moves onto the neighbouring
@@ -1272,7 +1269,7 @@ public class GameGUI : MonoBehaviour
         while (true)
         {
             // The upper bound is exclusive, so this picks an index in 0..Count-1.
-            int wordIndexToPick = UnityEngine.Random.Range(0, arrayAvailableWords.Count - 1 + 1);
+            int wordIndexToPick = UnityEngine.Random.Range(0, arrayAvailableWords.Count);
             string wordToPick = (string)arrayAvailableWords[wordIndexToPick];
 
             if (randomlyPlaceWord(wordToPick, pickedWords))
@@ -1299,7 +1296,7 @@ public class GameGUI : MonoBehaviour
     public void createPuzzleFromFile()
     {
         string resourceFile = "Puzzles/Chapter" + (globalChapter + 1) + "/Level" + (globalLevel + 1);
-        TextAsset textFile = UnityEngine.Resources.Load(resourceFile) as UnityEngine.TextAsset;
+        TextAsset textFile = Resources.Load(resourceFile) as TextAsset;
 
         hideAllTiles();
 
@@ -1309,7 +1306,7 @@ public class GameGUI : MonoBehaviour
         {
             // Splits on newlines only. A trailing '\r' on each line is removed by the Trim calls
             // in processPuzzleLine.
-            string[] arrayLines = textFile.text.Split(new char[] { "\n"[0] });
+            string[] arrayLines = textFile.text.Split('\n');
             for (int i = 0; i < arrayLines.Length; i++)
             {
                 processPuzzleLine(arrayLines[i]);

@@ -4,7 +4,7 @@ using System.Reflection;
 using Xunit;
 
 /// <summary>
-/// The rules the jobs rest on: the walk over the cube that places words, and the level file's lines.
+/// The rules play rests on: the walk over the cube that places words, and the level file's lines.
 /// </summary>
 public class RuleTests
 {

@@ -10,9 +10,9 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The jobs of the game, each on the example's scene as the program runs it.
+/// Playing a level, on the example's scene as the program runs it.
 /// </summary>
-public class JobTests
+public class PlayTests
 {
     /// <summary>
     /// The flat tile indices of each placed word, in the order of the word list, as GameGUI placed

@@ -1217,19 +1217,17 @@ public class GameGUI : MonoBehaviour
 
         if (testAtPos(direction, side, row, column, letter))
         {
-            Vector4 vct4active;
-            Vector4 vct4next;
             // Each step continues from the most recently accepted position. testAtPos appends on
             // success, so the list grows by one per letter.
             for (int i = 1; i < wordToPlace.Length; i++)
             {
-                vct4active = (Vector4)arrayLastLocations[(arrayLastLocations.Count - 1)];
+                Vector4 vct4active = (Vector4)arrayLastLocations[(arrayLastLocations.Count - 1)];
                 if (vct4active.w == -1)
                 {
                     return false;
                 }
                 letter = System.Convert.ToInt32(wordToPlace.ToLower()[i]) - 97;
-                vct4next = getNextVector4(vct4active);
+                Vector4 vct4next = getNextVector4(vct4active);
                 // getNextVector4 returns -1 components for an unknown side or direction, and that
                 // ends the attempt.
                 if (vct4next.x == -1)
@@ -1246,7 +1244,7 @@ public class GameGUI : MonoBehaviour
             List<object> arrayLocationsForWord = new List<object>();
             for (int i = 0; i < wordToPlace.Length; i++)
             {
-                vct4active = (Vector4)arrayLastLocations[i];
+                Vector4 vct4active = (Vector4)arrayLastLocations[i];
                 letter = System.Convert.ToInt32(wordToPlace.ToLower()[i]) - 97;
                 applyLetterAtPos(vct4active.z, vct4active.x, vct4active.y, vct4active.z, letter);
                 arrayLocationsForWord.Add(new Vector3(vct4active.x, vct4active.y, vct4active.z));
